@@ -1,0 +1,8 @@
+namespace evrilix.ListLabel19
+{
+	public enum LlDeclareChartRow
+	{
+		ForObjects = 1,
+		ForTablefields = 2
+	};
+} // namespace

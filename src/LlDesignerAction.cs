@@ -1,0 +1,106 @@
+namespace evrilix.ListLabel19
+{
+    public enum LlDesignerAction
+    {
+		Minimize = -1,
+		Maximize = -2,
+
+		FileNew =         524,
+		FileOpen  =       519,
+		FileImport  =     726,
+		FileSave   =      514,
+		FileSaveAs   =    515,
+		FileExport    =   509,
+		FilePrintSamplePrintSamplewithFrames  = 513,
+		FilePrintSamplePrintSamplewithoutFrames =546,
+		FilePrintSampleFirstPage =	549,
+		FilePrintSampleFollowingPage = 548,
+		FileExit =	           511,
+		FileLRUlist =	    990,
+
+		EditUndo =	540,
+		EditCut =		503,
+		EditCopy =		502,
+		EditPaste =		516,
+		EditDelete =	507,
+
+		ProjectPageSetup =	512, 
+		ProjectInclude =	574, 
+		ProjectTableOfContentsAndIndex = 914,
+		ProjectLayerDefinitions = 596,
+		ProjectFilter =	573, 
+		ProjectSumVariables= 721,
+		ProjectUserVariables = 725,
+		ProjectOptions=				    708,
+		ProjectCollectionVariables = 916, 
+		ProjectReportParameters = 915,
+
+		ObjectsSelectSelectionMode = 532,
+		ObjectsSelectSelectAll =	535,
+		ObjectsSelectToggleSelection =	536,
+		ObjectsSelectNextObject =	537,
+		ObjectsSelectPreviousObject =	538,
+
+		ObjectsInsertText =	530,
+		ObjectsInsertRectangle =	528,
+		ObjectsInsertEllipse =	593,
+		ObjectsInsertLine =	526,
+		ObjectsInsertPicture =	527,
+		ObjectsInsertBarcode =	525,
+		ObjectsInsertTable =	529,
+		ObjectsInsertFormattedText =	724,
+		ObjectsInsertFormControl =	533,
+		ObjectsInsertFormTemplate =	561,
+		ObjectsInsertLLXObjects = 799,
+		ObjectsInsertMultipleCopies =	723,
+
+		ObjectsArrangeToFront =	522,
+		ObjectsArrangeToBack =	520,
+		ObjectsArrangeOneForward =	523,
+		ObjectsArrangeOneBackward =	521,
+		ObjectsArrangeAlignment = 547,
+		ObjectsGroup =	703,
+		ObjectsUngroup =	704,
+
+		ObjectsAssigntoLayer =	722,
+		ObjectsCopytoLayer =	719,
+
+		ObjectsProperties =	504,
+		ObjectsContents =	501,
+		ObjectsFont =	729,
+
+		ObjectsLocked =	562,
+		ObjectsObjectList =	560,
+
+		ViewFull =	541,
+		ViewTimes2 =	542,
+		ViewTimes4 =	543,
+		ViewTimes8 =	544,
+		ViewLayout = 733,
+		ViewLayoutPreview = 734,
+		ViewPreview = 735,
+
+		ViewWindowsPreview =	104,
+		ViewWindowsVariables =	103,
+		ViewWindowsLayers =	107,
+		ViewWindowsObjectList =	110,
+		ViewWindowsPropertyWindow =	111,
+		ViewWindowsTableStructure = 840,
+		ViewWindowsRulers =	102,
+		ViewWindowsToolbarActions =	105,
+		ViewWindowsToolbarObjects =	106,
+
+		ViewLineTypesHeader=143,
+		ViewLineTypesData=142,
+		ViewLineTypesFooter=141,
+		ViewLineTypesGroupHeader=140,
+		ViewLineTypesGroupFooter=139,
+
+		HelpContextSensitive = 718,
+		HelpContents = 590,
+
+		ZoomTimes2 = 842,
+		ZoomRevert = 843,
+		ZoomFit= 844,
+    }
+} // namespace
