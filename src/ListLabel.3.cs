@@ -870,8 +870,14 @@ namespace evrilix.ListLabel19
         [System.ComponentModel.Description("Can be used to enable or disable drilldown.")]
         public bool DrilldownAvailable
         {
-            get;
-            set;
+            get { return Core.LlGetOption(LlOption.DrillDownParameter) == 1; }
+            set
+            {
+                Core.LlSetOption(LlOption.DrillDownParameter, Convert.ToInt32(value));
+                DrilldownJob -= AutoDrillDownJobHandler;
+                if (value)
+                    DrilldownJob += AutoDrillDownJobHandler;
+            }
         }
 
         /// <summary>

@@ -69,14 +69,13 @@ namespace evrilix.ListLabel19
                         {
                             ITable childTable = dataSource.GetTable(dr.ChildTableName);
                          
-
-                            var options = (childTable.SupportsAdvancedSorting ? LlTableOptions.Sorted : 0);
-                            Core.LlDbAddTable(dr.ChildTableName, options);
-
                             if (childTable is null)
                             {
                                 LLException.CheckReturn(-55);
                             }
+
+                            var options = (childTable.SupportsAdvancedSorting ? LlTableOptions.Sorted : 0);
+                            Core.LlDbAddTable(dr.ChildTableName, options);
 
                             var rows = childTable.Rows.GetEnumerator();
                             if (rows.MoveNext())
@@ -290,7 +289,7 @@ namespace evrilix.ListLabel19
             this.tablesOfCurrentProvider = dataSource.Tables;
 
         }
-        protected virtual void PrintLabelFromRelationalDataSource(IDataProvider dataSource, string projectFile, bool showFileSelect, LlPrintMode printMode, LlBoxType boxType, IntPtr windowHandle, string dialogTitle, bool showPrintOptions, string tempPath, LlProject projectType)
+        protected internal virtual void PrintLabelFromRelationalDataSource(IDataProvider dataSource, string projectFile, bool showFileSelect, LlPrintMode printMode, LlBoxType boxType, IntPtr windowHandle, string dialogTitle, bool showPrintOptions, string tempPath, LlProject projectType)
         {
             if (dataSource.Tables.Count <= 0)
             {
@@ -304,6 +303,11 @@ namespace evrilix.ListLabel19
                 showPrintOptions = this.Core.Options.ShowPrintOptions;
                 printMode = this.Core.Options.Destination;
                 boxType = this.Core.Options.BoxType;
+            }
+            else
+            {
+                currentDataProvider = dataSource;
+                currentProjectType = projectType;
             }
 
             if (printMode == LlPrintMode.PreviewControl)
@@ -585,6 +589,8 @@ namespace evrilix.ListLabel19
 
             relationsOfCurrentProvider = dataSource.Relations;
             tablesOfCurrentProvider = dataSource.Tables;
+            currentDataProvider = dataSource;
+            currentProjectType = projectType;
 
 
             if (IsRunningInWebApp())
@@ -633,6 +639,7 @@ namespace evrilix.ListLabel19
             var options = (table.SupportsAdvancedSorting ? LlTableOptions.Sorted : 0);
             Core.LlDbAddTable(table.TableName, options);
             DefineSortOrders(table);
+            DefineChildTables(dataSource, table);
 
             using ( var et= table.Rows.GetEnumerator())
             {
@@ -817,5 +824,541 @@ namespace evrilix.ListLabel19
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
         public bool UseTableSchemaForDesignMode { get; set; }
+
+        #region Construction and engine jobs
+
+        private readonly Dictionary<int, LlCore> _corePerThread = new Dictionary<int, LlCore>();
+        private readonly LlCallbackHandler _callbackHandler;
+        private readonly int _creatingThreadId;
+        private LlLanguage _language = LlLanguage.Default;
+        private int _maxRTFVersion;
+        private bool _forceSingleThread;
+        private bool _advancedDataBinding = true;
+        private bool autoDesignerPreview = true;
+        private LlDialogBitmapButton _dialogButtons = LlDialogBitmapButton.Without_Bitmaps;
+        private LlDialogFrame _dialogFrame = LlDialogFrame.Standard;
+        private LlDialogMode _dialogMode = LlDialogMode.Office2003;
+        private ListLabelExportOptions _exportOptions = new ListLabelExportOptions();
+        private readonly ProjectParameters _projectParamaters = new ProjectParameters();
+        private readonly FileExtensions _fileExtensions = new FileExtensions();
+        private ListLabelDesignerWorkspace internalDesignerWorkspace;
+
+        /// <summary>
+        /// Creates the component and opens its engine job.
+        /// </summary>
+        public ListLabel()
+        {
+            _creatingThreadId = GetCurrentThreadId();
+            _callbackHandler = new LlCallbackHandler(this);
+            MaximumDataDefinitionRecursionDepth = 2;
+            Fields = new ElementCollection(this, true);
+            Variables = new ElementCollection(this, false);
+            UpdateDlgboxMode();
+        }
+
+        /// <summary>
+        /// The engine job of the current thread; each thread (designer preview, drilldown) gets its own.
+        /// </summary>
+        [Browsable(false)]
+        public LlCore Core
+        {
+            get
+            {
+                lock (_corePerThread)
+                {
+                    int threadId = GetCurrentThreadId();
+                    if (!_corePerThread.TryGetValue(threadId, out LlCore core))
+                    {
+                        core = new LlCore(this, _language);
+                        _corePerThread[threadId] = core;
+                    }
+                    return core;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Closes the engine job of the current thread, unless it is the thread that created the component.
+        /// </summary>
+        internal void ReleaseCore()
+        {
+            lock (_corePerThread)
+            {
+                int threadId = GetCurrentThreadId();
+                if (threadId != _creatingThreadId && _corePerThread.TryGetValue(threadId, out LlCore core))
+                {
+                    core.Dispose();
+                    _corePerThread.Remove(threadId);
+                }
+            }
+        }
+
+        private static int GetCurrentThreadId()
+        {
+            return Thread.CurrentThread.ManagedThreadId;
+        }
+
+        /// <summary>
+        /// Closes the engine jobs.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                lock (_corePerThread)
+                {
+                    foreach (LlCore core in _corePerThread.Values)
+                    {
+                        core.Dispose();
+                    }
+                    _corePerThread.Clear();
+                }
+            }
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// The language of the engine; setting it re-opens the engine job.
+        /// </summary>
+        [LlCategory("Designer"), Description("The language of the List & Label dialogs."), DefaultValue(LlLanguage.Default)]
+        public LlLanguage Language
+        {
+            get { return _language; }
+            set
+            {
+                _language = value;
+                Core.LlJobOpen(value);
+                Core.LlSetOption(LlOption.MaxRtfVersion, _maxRTFVersion);
+            }
+        }
+
+        private void UpdateDlgboxMode()
+        {
+            Core.LlSetDlgboxMode((int)_dialogMode | (int)_dialogFrame | (int)_dialogButtons);
+        }
+
+        #endregion
+
+        #region Data binding
+
+        private readonly List<string> _passedRelations = new List<string>();
+        private readonly List<string> _passedTables = new List<string>();
+        private readonly List<string> _suppressedTables = new List<string>();
+        private IEnumerable<ITableRelation> relationsOfCurrentProvider;
+        private IList<ITable> tablesOfCurrentProvider;
+        internal IDataProvider currentDataProvider;
+        internal LlProject currentProjectType;
+
+        /// <summary>
+        /// The fields declared to the engine.
+        /// </summary>
+        [Browsable(false)]
+        public ElementCollection Fields { get; }
+
+        /// <summary>
+        /// The variables declared to the engine.
+        /// </summary>
+        [Browsable(false)]
+        public ElementCollection Variables { get; }
+
+        /// <summary>
+        /// The table of the data provider to print; the first table if empty.
+        /// </summary>
+        [LlCategory("Data"), Description("The table of the data provider to print; the first table if empty.")]
+        public string DataMember { get; set; }
+
+        /// <summary>
+        /// How the master table is declared.
+        /// </summary>
+        [LlCategory("Data"), Description("How the master table is declared."), DefaultValue(LlAutoMasterMode.None)]
+        public LlAutoMasterMode AutoMasterMode { get; set; }
+
+        /// <summary>
+        /// The destination of the print methods.
+        /// </summary>
+        [LlCategory("Print"), Description("The destination of the print methods.")]
+        public LlPrintMode AutoDestination { get; set; }
+
+        /// <summary>
+        /// The control that shows a print to LlPrintMode.PreviewControl: a ListLabelPreviewControl, PrintPreviewControl,
+        /// PrintPreviewDialog or ListLabelDocument.
+        /// </summary>
+        [LlCategory("Preview"), Description("The control that shows a print to the preview control."), Browsable(false)]
+        public object PreviewControl { get; set; }
+
+        /// <summary>
+        /// Defines the data (structure) of a row.
+        /// </summary>
+        /// <param name="level">-1 for parents, +1 for children</param>
+        protected void DefineData(IDataProvider dataSource, ITableRow row, int level)
+        {
+            DefineData(dataSource, row, null, level, 0);
+        }
+
+        /// <summary>
+        /// Declares the sort orders of the table unless AutoDefineTableSortOrder suppresses them.
+        /// </summary>
+        protected virtual void DefineSortOrders(ITable table)
+        {
+            foreach (string sortOrder in table.SortOrders)
+            {
+                var e = new AutoDefineDataItemEventArgs(table.TableName, sortOrder);
+                fw?.Invoke(this, e);
+                if (!e.Suppress)
+                {
+                    Core.LlDbAddTableSortOrder(table.TableName, sortOrder);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Removes the declared data before a new design or print.
+        /// </summary>
+        protected void CleanUpDataStructure()
+        {
+            _passedRelations.Clear();
+            _passedTables.Clear();
+            _suppressedTables.Clear();
+            Core.LlDefineVariableStart();
+            Core.LlDefineFieldStart();
+            Core.LlDbAddTable(string.Empty, 0);
+        }
+
+        /// <summary>
+        /// Hands the project parameters to the engine.
+        /// </summary>
+        protected void InitReportParameterPrinting()
+        {
+            foreach (KeyValuePair<string, string> parameter in ProjectParameters)
+            {
+                Core.LlSetDefaultProjectParameter(parameter.Key, parameter.Value);
+            }
+        }
+
+        /// <summary>
+        /// Hands the export options to the engine, each as Export.File, Export.Path, Pdf.Title, ...
+        /// </summary>
+        protected void SetExportOptions(LlPrintMode printMode)
+        {
+            string target = printMode == LlPrintMode.Export ? ExportOptions[LlExportOption.ExportTarget] : "PRV";
+            foreach (KeyValuePair<LlExportOption, string> option in ExportOptions)
+            {
+                string name = option.Key.ToString();
+                int split = name.IndexOfAny("ABCDEFGHIJKLMNOPQRSTUVWXYZ".ToCharArray(), 1);
+                Core.LlXSetParameter(LlExtensionType.Export, target, split < 0 ? name : name.Substring(0, split) + "." + name.Substring(split), option.Value);
+            }
+        }
+
+        protected static bool IsRunningInWebApp()
+        {
+            return System.Web.HttpContext.Current != null;
+        }
+
+        #endregion
+
+        #region Designer print job
+
+        private ManualResetEvent designerPrintJobDone;
+        private LlCore designerPrintJobCore;
+
+        /// <summary>
+        /// This event is called when the designer asks for a print job (preview or export) of the project it shows.
+        /// </summary>
+        [LlCategory("Designer"), Description("This event is called when the designer asks for a print job (preview or export) of the project it shows.")]
+        public event DesignerPrintJobHandler DesignerPrintJob;
+
+        /// <summary>
+        /// Prints the project that the designer names with the data of the design, into the designer's preview or as an export.
+        /// </summary>
+        private void AutoDesignerPrintJobHandler(object sender, DesignerPrintJobEventArgs e)
+        {
+            switch (e.Function)
+            {
+                case LlDesignerPrintJob.StartPreview:
+                case LlDesignerPrintJob.StartExport:
+                    {
+                        var options = new DesignerPrintJobOptions
+                        {
+                            ProjectFile = e.ProjectFileName,
+                            Destination = e.Function == LlDesignerPrintJob.StartPreview ? LlPrintMode.PreviewControl : LlPrintMode.Export,
+                            BoxType = LlBoxType.None,
+                            FixedExportFormat = e.FixedExportFormat,
+                            SuppressDialog = e.SuppressDialog
+                        };
+                        var done = designerPrintJobDone = new ManualResetEvent(false);
+                        WaitCallback print = state =>
+                        {
+                            LlCore core = designerPrintJobCore = Core;
+                            core.Options = options;
+                            try
+                            {
+                                PrintLabelFromRelationalDataSource(currentDataProvider, options.ProjectFile, false, options.Destination, options.BoxType, IntPtr.Zero, null, false, null, currentProjectType);
+                            }
+                            catch (LLException ex)
+                            {
+                                LlCore.LlDebugOutput("Designer print job: " + ex.Message);
+                            }
+                            finally
+                            {
+                                core.Options = null;
+                                ReleaseCore();
+                                done.Set();
+                            }
+                        };
+                        if (ForceSingleThread)
+                            print(null);
+                        else
+                            ThreadPool.QueueUserWorkItem(print);
+                        break;
+                    }
+                case LlDesignerPrintJob.GetPreviewJobState:
+                case LlDesignerPrintJob.GetExportJobState:
+                    e.ReturnValue = designerPrintJobDone != null && !designerPrintJobDone.WaitOne(0) ? 1 : 0;
+                    break;
+                case LlDesignerPrintJob.AbortPreview:
+                case LlDesignerPrintJob.AbortExport:
+                    if (designerPrintJobDone != null && !designerPrintJobDone.WaitOne(0))
+                    {
+                        designerPrintJobCore?.LlPrintAbort();
+                    }
+                    break;
+                case LlDesignerPrintJob.FinalizePreview:
+                case LlDesignerPrintJob.FinalizeExport:
+                    designerPrintJobDone?.WaitOne();
+                    designerPrintJobDone = null;
+                    designerPrintJobCore = null;
+                    break;
+            }
+        }
+
+        #endregion
+
+        #region Drilldown
+
+        private static readonly Dictionary<int, ListLabelDrilldownWorker> drillDownWorker = new Dictionary<int, ListLabelDrilldownWorker>();
+        private static int jobId;
+
+        /// <summary>
+        /// This event is called when the viewer starts or ends a drilldown job.
+        /// </summary>
+        [LlCategory("Preview"), Description("This event is called when the viewer starts or ends a drilldown job.")]
+        public event DrilldownJobHandler DrilldownJob;
+
+        #endregion
+
+        #region Event raisers
+
+        private AutoDefineElementHandler fr;
+        private AutoDefineElementHandler fs;
+        private AutoDefineNewLineHandler ft;
+        private AutoDefineNewPageHandler fu;
+        private AutoDefineDataItemHandler fv;
+        private AutoDefineDataItemHandler fw;
+        private AutoDefineDataItemHandler fx;
+        private DefineVariablesHandler fy;
+        private DefineFieldsHandler fz;
+        private DefinePrintOptionsHandler ga;
+        private ShowHelpHandler gb;
+        private EnableMenuHandler gc;
+        private ModifyMenuHandler gd;
+        private SelectMenuHandler ge;
+        private ViewerButtonStateHandler gf;
+        private ViewerButtonClickedHandler gg;
+        private VariableHelpTextHandler gh;
+        private ExpressionErrorHandler gi;
+        private FailsFilterHandler gj;
+        private ChangeDCPropertiesCreateHandler gk;
+        private ChangeDCPropertiesPageHandler gl;
+        private ChangeDCPropertiesDocHandler gm;
+        private InfoMeterHandler gn;
+        private DrawTableLineHandler go;
+        private DrawTableFieldHandler gp;
+        private DrawProjectHandler gq;
+        private DrawPageHandler gr;
+        private DrawObjectHandler gs;
+        private HostPrinterHandler gt;
+        private EvaluateHandler gu;
+        private EditUserObjectHandler gv;
+        private DrawUserObjectHandler gw;
+        private PrintJobInfoHandler gx;
+        private SaveFilenameHandler gy;
+        private NotifyProgressHandler gz;
+
+        /// <summary>
+        /// This event is called with the name of the project file that is designed or printed.
+        /// </summary>
+        [LlCategory("Print & Design methods"), Description("This event is called with the name of the project file that is designed or printed.")]
+        public event SaveFilenameHandler SaveFilename
+        {
+            add { CombineHandler(ref gy, value); }
+            remove { RemoveHandler(ref gy, value); }
+        }
+
+        /// <summary>
+        /// This event informs about the share of the records printed.
+        /// </summary>
+        [LlCategory("Print"), Description("This event informs about the share of the records printed.")]
+        public event NotifyProgressHandler NotifyProgress
+        {
+            add { CombineHandler(ref gz, value); }
+            remove { RemoveHandler(ref gz, value); }
+        }
+
+        protected virtual void OnAutoDefineTable(AutoDefineDataItemEventArgs e)
+        {
+            fv?.Invoke(this, e);
+        }
+
+        protected virtual void OnAutoDefineTableRelation(AutoDefineDataItemEventArgs e)
+        {
+            fx?.Invoke(this, e);
+        }
+
+        protected virtual void OnAutoDefineNewPage(AutoDefineNewPageEventArgs e)
+        {
+            fu?.Invoke(this, e);
+        }
+
+        protected virtual void OnDefinePrintOptions(EventArgs e)
+        {
+            ga?.Invoke(this, e);
+        }
+
+        protected virtual void OnSaveFilename(SaveFilenameEventArgs e)
+        {
+            gy?.Invoke(this, e);
+        }
+
+        protected virtual void OnNotifyProgress(NotifyProgressEventArgs e)
+        {
+            gz?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnDesignerPrintJob(DesignerPrintJobEventArgs e)
+        {
+            DesignerPrintJob?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnDrilldownJob(DrilldownJobEventArgs e)
+        {
+            DrilldownJob?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnShowHelp(ShowHelpEventArgs e)
+        {
+            gb?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnEnableMenu(MenuEventArgs e)
+        {
+            gc?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnModifyMenu(MenuEventArgs e)
+        {
+            gd?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnSelectMenu(SelectMenuEventArgs e)
+        {
+            ge?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnViewerButtonState(ViewerButtonStateEventArgs e)
+        {
+            gf?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnViewerButtonClicked(ViewerButtonClickedEventArgs e)
+        {
+            gg?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnVariableHelpText(VariableHelpTextEventArgs e)
+        {
+            gh?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnExpressionError(ExpressionErrorEventArgs e)
+        {
+            gi?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnFailsFilter(EventArgs e)
+        {
+            gj?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnChangeDCPropertiesCreate(DeviceContextEventArgs e)
+        {
+            gk?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnChangeDCPropertiesPage(DeviceContextEventArgs e)
+        {
+            gl?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnChangeDCPropertiesDoc(DeviceContextEventArgs e)
+        {
+            gm?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnInfoMeter(InfoMeterEventArgs e)
+        {
+            gn?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnDrawTableLine(DrawTableLineEventArgs e)
+        {
+            go?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnDrawTableField(DrawTableLineEventArgs e)
+        {
+            gp?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnDrawProject(DrawObjectEventArgs e)
+        {
+            gq?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnDrawPage(DrawObjectEventArgs e)
+        {
+            gr?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnDrawObject(DrawObjectEventArgs e)
+        {
+            gs?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnHostPrinter(DeviceContextEventArgs e)
+        {
+            gt?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnEvaluate(EvaluateEventArgs e)
+        {
+            gu?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnEditUserObject(EditUserObjectEventArgs e)
+        {
+            gv?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnDrawUserObject(DrawUserObjectEventArgs e)
+        {
+            gw?.Invoke(this, e);
+        }
+
+        protected internal virtual void OnPrintJobInfo(PrintJobInfoEventArgs e)
+        {
+            gx?.Invoke(this, e);
+        }
+
+        #endregion
     }
 }

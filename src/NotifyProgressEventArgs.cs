@@ -1,0 +1,18 @@
+using System;
+
+namespace evrilix.ListLabel19
+{
+	public class NotifyProgressEventArgs : EventArgs
+	{
+		public NotifyProgressEventArgs(ref string boxText, int percentage)
+		{
+			BoxText = boxText;
+			Percentage = percentage;
+		}
+
+		/// <summary>The text of the progress box.</summary>
+		public string BoxText { get; }
+		/// <summary>The share of the records printed, 0 to 100.</summary>
+		public int Percentage { get; }
+	}
+} // namespace
