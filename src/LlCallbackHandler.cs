@@ -17,6 +17,19 @@ namespace evrilix.ListLabel19
 			_listLabel = listLabel;
 		}
 
+		private static IntPtr Field<T>(IntPtr data, string field)
+		{
+			return data + Marshal.OffsetOf<T>(field).ToInt32();
+		}
+
+		/// <summary>Copies the text into the engine's buffer of that many characters, cut to fit with its terminating zero.</summary>
+		private static void WriteString(IntPtr buffer, string value, int capacity)
+		{
+			char[] text = (value ?? string.Empty).ToCharArray(0, Math.Min((value ?? string.Empty).Length, capacity - 1));
+			Marshal.Copy(text, 0, buffer, text.Length);
+			Marshal.WriteInt16(buffer, text.Length * 2, 0);
+		}
+
 		private static IntPtr Answer(bool value)
 		{
 			return value ? new IntPtr(1) : IntPtr.Zero;
@@ -28,13 +41,11 @@ namespace evrilix.ListLabel19
 			{
 				case LlEngine.CmndEvaluate:
 					{
-						var data = Marshal.PtrToStructure<LlExtFct>(parameter);
-						var e = new EvaluateEventArgs(data);
+						var e = new EvaluateEventArgs(Marshal.PtrToStructure<LlExtFct>(parameter));
 						_listLabel.OnEvaluate(e);
-						data.szNewValue = e.NewValue ?? string.Empty;
-						data.bError = e.IsError;
-						data.szError = e.ErrorText ?? string.Empty;
-						Marshal.StructureToPtr(data, parameter, true);
+						WriteString(Field<LlExtFct>(parameter, nameof(LlExtFct.szNewValue)), e.NewValue, 16385);
+						Marshal.WriteInt32(Field<LlExtFct>(parameter, nameof(LlExtFct.bError)), e.IsError ? 1 : 0);
+						WriteString(Field<LlExtFct>(parameter, nameof(LlExtFct.szError)), e.ErrorText, 128);
 						return IntPtr.Zero;
 					}
 				case LlEngine.CmndObject:
@@ -71,8 +82,8 @@ namespace evrilix.ListLabel19
 						var data = Marshal.PtrToStructure<LlEditUserObj>(parameter);
 						var e = new EditUserObjectEventArgs(data);
 						_listLabel.OnEditUserObject(e);
-						data.pszParameters = e.Parameters;
-						Marshal.StructureToPtr(data, parameter, true);
+						// the engine's parameter buffer holds nParaBufSize characters
+						WriteString(Marshal.ReadIntPtr(Field<LlEditUserObj>(parameter, nameof(LlEditUserObj.pszParameters))), e.Parameters, data.nParaBufSize);
 						return IntPtr.Zero;
 					}
 				case LlEngine.InfoMeter:
