@@ -75,11 +75,6 @@ namespace evrilix.ListLabel19
 			return LlEngine.LlGetOptionString(JobHandle, (int)option);
 		}
 
-		public void LlSetOptionString(LlOptionString option, string value)
-		{
-			LLException.CheckReturn(LlEngine.LlSetOptionString(JobHandle, (int)option, value));
-		}
-
 		public void LlSetDlgboxMode(int mode)
 		{
 			LLException.CheckReturn(LlEngine.LlSetDlgboxMode(JobHandle, mode));

@@ -23,7 +23,7 @@ namespace evrilix.ListLabel19.Engine
         // Print modes (LlPrintWithBoxStart), print options and the option that asks for the designer preview.
         public const int PrintNormal = 0, PrintPreview = 1, PrintExport = 2;
         public const int PrintOptionCopies = 0, PrintOptionDialogDestination = 1, PrintOptionPageIndex = 2, PrintOptionLastPage = 3;
-        public const int OptionDesignerPreviewParameter = 141, OptionStringPreviewFileName = 0;
+        public const int OptionDesignerPreviewParameter = 141;
 
         // Notifications sent to the job's callback. The data is a struct (pointer), a string (pointer) or a plain value.
         public const int CmndDrawUserObj = 0, CmndEditUserObj = 1, CmndHelp = 4, CmndEnableMenu = 5, CmndModifyMenu = 6,
@@ -39,7 +39,6 @@ namespace evrilix.ListLabel19.Engine
         private class Job
         {
             public readonly Dictionary<int, int> Options = new Dictionary<int, int>();
-            public readonly Dictionary<int, string> OptionStrings = new Dictionary<int, string>();
             public readonly Dictionary<int, int> PrintOptions = new Dictionary<int, int>();
             public readonly Dictionary<int, string> PrintOptionStrings = new Dictionary<int, string>();
             public readonly Dictionary<string, string> Variables = new Dictionary<string, string>();
@@ -90,11 +89,6 @@ namespace evrilix.ListLabel19.Engine
             }
         }
 
-        private static string Get(Dictionary<int, string> values, int key)
-        {
-            return values.TryGetValue(key, out string value) ? value : string.Empty;
-        }
-
         private static int Get(Dictionary<int, int> values, int key)
         {
             return values.TryGetValue(key, out int value) ? value : 0;
@@ -137,13 +131,10 @@ namespace evrilix.ListLabel19.Engine
 
         public static int LlGetOption(int job, int option) => Call(job, j => Get(j.Options, option));
 
-        public static int LlSetOptionString(int job, int option, string value) => Call(job, j => { j.OptionStrings[option] = value; return 0; });
-
+        /// <summary>No option string is set by the application here: the preview file name is the engine's default.</summary>
         public static string LlGetOptionString(int job, int option)
         {
-            string value = null;
-            Call(job, j => { value = Get(j.OptionStrings, option); return 0; });
-            return value;
+            return Call(job, j => 0) == 0 ? string.Empty : null;
         }
 
         public static int LlSetDlgboxMode(int job, int mode) => Call(job, j => { j.DlgboxMode = mode; return 0; });
@@ -369,8 +360,7 @@ namespace evrilix.ListLabel19.Engine
             }
             else
             {
-                string previewName = Get(j.OptionStrings, OptionStringPreviewFileName);
-                p.Output = Path.Combine(folder, p.Mode == PrintPreview ? (previewName.Length > 0 ? previewName : name + ".ll") : name + ".prn");
+                p.Output = Path.Combine(folder, name + (p.Mode == PrintPreview ? ".ll" : ".prn"));
             }
             try
             {

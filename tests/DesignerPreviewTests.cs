@@ -32,7 +32,7 @@ namespace Tests
         }
 
         [Fact]
-        public void TheDesignerAbortsARunningPrintJob()
+        public async Task TheDesignerAbortsARunningPrintJob()
         {
             using (var folder = new TestFolder())
             using (var listLabel = new ExampleListLabel())
@@ -51,7 +51,7 @@ namespace Tests
                 });
 
                 listLabel.Design(provider, folder.File("labels.lbl"));
-                designer.Wait();
+                await designer;
 
                 Assert.DoesNotContain("Bon app'", File.ReadAllText(folder.File("labels.ll")));
             }

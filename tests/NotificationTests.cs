@@ -75,8 +75,9 @@ namespace Tests
                 var drilldown = new LlDrilldownJobInfo { Function = (int)LlDrilldownJob.Start, TableName = "Orders" };
                 Assert.Equal(new IntPtr(42), Notify(listLabel, LlEngine.NtfyViewerDrilldown, ref drilldown));
 
-                listLabel.ViewerButtonState += (s, e) => e.State = e.ButtonId == 7 ? -1 : 1;
-                Assert.Equal(new IntPtr(-1), LlEngine.LlNotify(listLabel.Core.JobHandle, LlEngine.CmndGetViewerButtonState, new IntPtr(7)));
+                listLabel.SelectMenu += (s, e) => e.Handled = e.Action == LlDesignerAction.FileExit;
+                Assert.Equal(new IntPtr(1), LlEngine.LlNotify(listLabel.Core.JobHandle, LlEngine.CmndSelectMenu, new IntPtr((int)LlDesignerAction.FileExit)));
+                Assert.Equal(IntPtr.Zero, LlEngine.LlNotify(listLabel.Core.JobHandle, LlEngine.CmndSelectMenu, new IntPtr((int)LlDesignerAction.FileSave)));
 
                 listLabel.VariableHelpText += (s, e) => e.HelpText = "Help on " + e.Name;
                 IntPtr name = Marshal.StringToHGlobalUni("Customers.Name");
