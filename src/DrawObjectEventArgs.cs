@@ -13,7 +13,7 @@ namespace evrilix.ListLabel19
 			Name = data.pszName;
 			ObjectType = (LlObjectType)data.nType;
 			IsPreDraw = data.bPreDraw;
-			PaintRectangle = Rectangle.FromLTRB(data.rcPaint.left, data.rcPaint.top, data.rcPaint.right, data.rcPaint.bottom);
+			PaintRectangle = data.rcPaint.ToRectangle();
 		}
 
 		public string Name { get; }

@@ -10,7 +10,7 @@ namespace evrilix.ListLabel19
 	{
 		public DrawTableLineEventArgs(LlGroup data)
 		{
-			PaintRectangle = Rectangle.FromLTRB(data.rcPaint.left, data.rcPaint.top, data.rcPaint.right, data.rcPaint.bottom);
+			PaintRectangle = data.rcPaint.ToRectangle();
 			Paint = data.bPaint;
 			Height = data.nHeight;
 			Index = data.lParam;

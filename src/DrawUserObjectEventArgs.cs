@@ -10,7 +10,7 @@ namespace evrilix.ListLabel19
 			Name = data.pszName;
 			Contents = data.pszContents;
 			Parameters = data.pszParameters;
-			PaintRectangle = Rectangle.FromLTRB(data.rcPaint.left, data.rcPaint.top, data.rcPaint.right, data.rcPaint.bottom);
+			PaintRectangle = data.rcPaint.ToRectangle();
 		}
 
 		public string Name { get; }

@@ -1,3 +1,4 @@
+using System.Drawing;
 using System.Runtime.InteropServices;
 
 namespace evrilix.ListLabel19
@@ -9,5 +10,10 @@ namespace evrilix.ListLabel19
 		public int top;
 		public int right;
 		public int bottom;
+
+		internal Rectangle ToRectangle()
+		{
+			return Rectangle.FromLTRB(left, top, right, bottom);
+		}
 	};
 } // namespace
