@@ -612,7 +612,7 @@ namespace evrilix.ListLabel19
 
             if (gy != null)
             {
-                this.OnSaveFilename(new SaveFilenameEventArgs(projectFile));
+                this.OnSaveFilename(new SaveFilenameEventArgs(fileNameForDefLayout));
             }
 
             ITable table;
