@@ -12,7 +12,7 @@ namespace evrilix.ListLabel19
 		public IntPtr lpPtr;
 		public IntPtr hPara;
 		public bool bIsotropic;
-		public int hWnd;
+		public IntPtr hWnd;
 		public string pszParameters;
 		public int nParaBufSize;
 	};

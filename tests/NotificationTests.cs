@@ -62,10 +62,12 @@ namespace Tests
                 listLabel.EditUserObject += (s, e) => e.Parameters = e.Name + ": " + e.Parameters.Replace("1", "2");
                 IntPtr buffer = Marshal.AllocHGlobal(2 * 16);
                 Marshal.Copy("size=1\0".ToCharArray(), 0, buffer, 7);
-                var edit = new LlEditUserObj { pszName = "Stamp", nParaBufSize = 16 };
-                IntPtr data = Marshal.AllocHGlobal(Marshal.SizeOf<LlEditUserObj>());
+                var edit = new LlEditUserObj { pszName = "Stamp" };
+                IntPtr data = Marshal.AllocHGlobal(9 * IntPtr.Size);
                 Marshal.StructureToPtr(edit, data, false);
-                Marshal.WriteIntPtr(data, Marshal.OffsetOf<LlEditUserObj>(nameof(LlEditUserObj.pszParameters)).ToInt32(), buffer);
+                // As the engine lays it out: the window handle is pointer-sized, pszParameters the 8th field, nParaBufSize the 9th.
+                Marshal.WriteIntPtr(data, 7 * IntPtr.Size, buffer);
+                Marshal.WriteInt32(data, 8 * IntPtr.Size, 16);
                 LlEngine.LlNotify(listLabel.Core.JobHandle, LlEngine.CmndEditUserObj, data);
                 Assert.Equal("Stamp: size=2", Marshal.PtrToStringUni(buffer));
                 Marshal.FreeHGlobal(data);
