@@ -461,70 +461,85 @@ namespace evrilix.ListLabel19
                 table.ApplySort(SortOrder);
             }
 
-            using (IEnumerator<ITableRow> enumeration = table.Rows.GetEnumerator())
+            try
             {
-                if (enumeration.MoveNext())
+                using (IEnumerator<ITableRow> enumeration = table.Rows.GetEnumerator())
                 {
-                    int recordIndex = 0;
-                    int previousPercent = -1; // never set
-
-                    do
+                    if (enumeration.MoveNext())
                     {
-                        ITableRow row = enumeration.Current;
+                        int recordIndex = 0;
+                        int previousPercent = -1; // never set
 
-                        DefineData(dataSource, row, -1);
-
-                        if (table.SupportsCount) // if current position is known (number of elements) ...
+                        do
                         {
-                            int recordPercent = Convert.ToInt32(((double)recordIndex / (double)recordCount) * 100);
+                            ITableRow row = enumeration.Current;
 
-                            // User might define callback to know
-                            // where we are right now in processing loop
-                            if (gz != null)
+                            DefineData(dataSource, row, -1);
+
+                            if (table.SupportsCount) // if current position is known (number of elements) ...
                             {
-                                var ee = new NotifyProgressEventArgs(ref boxText, recordPercent);
-                                this.OnNotifyProgress(ee);
+                                int recordPercent = Convert.ToInt32(((double)recordIndex / (double)recordCount) * 100);
 
-                            }
-
-                            if (recordPercent != previousPercent)
-                            {
-                                Core.LlPrintSetBoxText(boxText, recordPercent);
-                                previousPercent = recordPercent;
-                            }
-                        }
-
-                        OnAutoDefineNewPage(new AutoDefineNewPageEventArgs(false));
-
-                        try
-                        {
-                            for (int cnt = 0; cnt < copies && Core.LlPrintGetOption(LlPrintOption.PageIndex) <= Core.LlPrintGetOption(LlPrintOption.LastPage); cnt++)
-                            {
-                                while (Core.LlPrint() == false)
+                                // User might define callback to know
+                                // where we are right now in processing loop
+                                if (gz != null)
                                 {
-                                    OnAutoDefineNewPage(new AutoDefineNewPageEventArgs(false));
+                                    var ee = new NotifyProgressEventArgs(ref boxText, recordPercent);
+                                    this.OnNotifyProgress(ee);
+                                    boxText = ee.BoxText;
+
+                                }
+
+                                if (recordPercent != previousPercent)
+                                {
+                                    Core.LlPrintSetBoxText(boxText, recordPercent);
+                                    previousPercent = recordPercent;
                                 }
                             }
-                        }
-                        catch (LL_CannotCreateTempFile_Exception)
-                        {
-                            throw new LL_CannotCreateTempFile_Exception("No sufficient rights to create a file. When printing to export, make sure you have assigned sufficient rights to Export.Path and Export.File");
-                        }
 
-                        if (Core.LlPrintGetOption(LlPrintOption.PageIndex) > Core.LlPrintGetOption(LlPrintOption.LastPage))
-                        {
-                            if (this.Core != null && this.AutoDestination == LlPrintMode.PreviewControl)
+                            OnAutoDefineNewPage(new AutoDefineNewPageEventArgs(false));
+
+                            try
                             {
-                                this.Core.LlPrintAbort();
+                                for (int cnt = 0; cnt < copies && Core.LlPrintGetOption(LlPrintOption.PageIndex) <= Core.LlPrintGetOption(LlPrintOption.LastPage); cnt++)
+                                {
+                                    while (Core.LlPrint() == false)
+                                    {
+                                        OnAutoDefineNewPage(new AutoDefineNewPageEventArgs(false));
+                                    }
+                                }
+                            }
+                            catch (LL_CannotCreateTempFile_Exception)
+                            {
+                                throw new LL_CannotCreateTempFile_Exception("No sufficient rights to create a file. When printing to export, make sure you have assigned sufficient rights to Export.Path and Export.File");
                             }
 
-                            break;
-                        }
+                            if (Core.LlPrintGetOption(LlPrintOption.PageIndex) > Core.LlPrintGetOption(LlPrintOption.LastPage))
+                            {
+                                if (this.Core != null && this.AutoDestination == LlPrintMode.PreviewControl)
+                                {
+                                    this.Core.LlPrintAbort();
+                                }
 
-                        recordIndex++;
+                                break;
+                            }
+
+                            recordIndex++;
+                        }
+                        while (enumeration.MoveNext());
                     }
-                    while (enumeration.MoveNext());
                 }
+            }
+            catch
+            {
+                try
+                {
+                    Core.LlPrintEnd(0);
+                }
+                catch (LLException)
+                {
+                }
+                throw;
             }
 
             if (gz != null)

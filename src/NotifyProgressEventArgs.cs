@@ -10,8 +10,8 @@ namespace evrilix.ListLabel19
 			Percentage = percentage;
 		}
 
-		/// <summary>The text of the progress box.</summary>
-		public string BoxText { get; }
+		/// <summary>The text of the progress box; the handler may change it.</summary>
+		public string BoxText { get; set; }
 		/// <summary>The share of the records printed, 0 to 100.</summary>
 		public int Percentage { get; }
 	}
