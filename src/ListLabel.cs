@@ -77,7 +77,7 @@ namespace evrilix.ListLabel19
                             var options = (childTable.SupportsAdvancedSorting ? LlTableOptions.Sorted : 0);
                             Core.LlDbAddTable(dr.ChildTableName, options);
 
-                            var rows = childTable.Rows.GetEnumerator();
+                            using (var rows = childTable.Rows.GetEnumerator())
                             if (rows.MoveNext())
                             {
                                 DefineData(dataSource, rows.Current, 1);
