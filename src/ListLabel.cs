@@ -1075,6 +1075,7 @@ namespace evrilix.ListLabel19
 
         private ManualResetEvent designerPrintJobDone;
         private LlCore designerPrintJobCore;
+        private readonly object designerPrintJobLock = new object();
 
         /// <summary>
         /// This event is called when the designer asks for a print job (preview or export) of the project it shows.
@@ -1116,8 +1117,11 @@ namespace evrilix.ListLabel19
                             finally
                             {
                                 core.Options = null;
-                                ReleaseCore();
-                                done.Set();
+                                lock (designerPrintJobLock)
+                                {
+                                    ReleaseCore();
+                                    done.Set();
+                                }
                             }
                         };
                         if (ForceSingleThread)
@@ -1132,14 +1136,18 @@ namespace evrilix.ListLabel19
                     break;
                 case LlDesignerPrintJob.AbortPreview:
                 case LlDesignerPrintJob.AbortExport:
-                    if (designerPrintJobDone != null && !designerPrintJobDone.WaitOne(0))
+                    lock (designerPrintJobLock)
                     {
-                        designerPrintJobCore?.LlPrintAbort();
+                        if (designerPrintJobDone != null && !designerPrintJobDone.WaitOne(0))
+                        {
+                            designerPrintJobCore?.LlPrintAbort();
+                        }
                     }
                     break;
                 case LlDesignerPrintJob.FinalizePreview:
                 case LlDesignerPrintJob.FinalizeExport:
                     designerPrintJobDone?.WaitOne();
+                    designerPrintJobDone?.Dispose();
                     designerPrintJobDone = null;
                     designerPrintJobCore = null;
                     break;

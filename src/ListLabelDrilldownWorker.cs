@@ -20,6 +20,7 @@ namespace evrilix.ListLabel19
 		private DrilldownJobEventArgs _job;
 		private LlCore _core;
 		private bool _printing;
+		private readonly object _lock = new object();
 
 		public ListLabelDrilldownWorker(ListLabel listLabel, Action<int> finished)
 		{
@@ -36,8 +37,11 @@ namespace evrilix.ListLabel19
 
 		public void Print(object state)
 		{
-			_core = _listLabel.Core;
-			_printing = true;
+			lock (_lock)
+			{
+				_core = _listLabel.Core;
+				_printing = true;
+			}
 			try
 			{
 				_core.Options = new PrintJobOptions { ProjectFile = _job.ProjectFileName, Destination = LlPrintMode.Export, BoxType = LlBoxType.None };
@@ -53,9 +57,12 @@ namespace evrilix.ListLabel19
 			}
 			finally
 			{
-				_printing = false;
-				_core.Options = null;
-				_listLabel.ReleaseCore();
+				lock (_lock)
+				{
+					_printing = false;
+					_core.Options = null;
+					_listLabel.ReleaseCore();
+				}
 				_finished(_job.ReturnValue);
 			}
 		}
@@ -63,9 +70,12 @@ namespace evrilix.ListLabel19
 		/// <summary>Ends the job: a print that still runs is aborted.</summary>
 		public void FinalizePrinting()
 		{
-			if (_printing)
+			lock (_lock)
 			{
-				_core.LlPrintAbort();
+				if (_printing)
+				{
+					_core.LlPrintAbort();
+				}
 			}
 		}
 
