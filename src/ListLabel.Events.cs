@@ -48,8 +48,8 @@ namespace evrilix.ListLabel19
         [Description("This event is called by the methods Print or Design if no DataSource is assigned. All variables should be defined here."), LlCategory("Print & Design methods"), Obsolete("This event is only available for compatibility reasons. It will likely be renamed or removed in future versions. Use DataBinding instead."), Browsable(false)]
         public event DefineVariablesHandler DefineVariables
         {
-            add { AddEventHandler(ref fy, value); }
-            remove { RemoveEventHandler(ref fy, value); }
+            add { AddEventHandler(ref _defineVariables, value); }
+            remove { RemoveEventHandler(ref _defineVariables, value); }
         }
         /// <summary>
         /// This event is called by the methods Print or Design if no DataSource is assigned for list typed projects. All fields should be defined here.
@@ -57,8 +57,8 @@ namespace evrilix.ListLabel19
         [Description("This event is called by the methods Print or Design if no DataSource is assigned for list typed projects. All fields should be defined here."), LlCategory("Print & Design methods"), Obsolete("This event is only available for compatibility reasons. It will likely be renamed or removed in future versions. Use DataBinding instead."), Browsable(false)]
         public event DefineFieldsHandler DefineFields
         {
-            add { AddEventHandler(ref fz, value); }
-            remove { RemoveEventHandler(ref fz, value); }
+            add { AddEventHandler(ref _defineFields, value); }
+            remove { RemoveEventHandler(ref _defineFields, value); }
         }
         /// <summary>
         /// This event is called by the methods Print or Design for allowing any Options to be set after LlPrint[WithBox]Start.
@@ -66,8 +66,8 @@ namespace evrilix.ListLabel19
         [Description("This event is called by the methods Print or Design for allowing any Options to be set after LlPrint[WithBox]Start."), LlCategory("Print & Design methods")]
         public event DefinePrintOptionsHandler DefinePrintOptions
         {
-            add { AddEventHandler(ref ga, value); }
-            remove { RemoveEventHandler(ref ga, value); }
+            add { AddEventHandler(ref _definePrintOptions, value); }
+            remove { RemoveEventHandler(ref _definePrintOptions, value); }
         }
         #endregion
 
@@ -79,8 +79,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Designer")]
         public event ShowHelpHandler ShowHelp
         {
-            add { AddEventHandler(ref gb, value); }
-            remove { RemoveEventHandler(ref gb, value); }
+            add { AddEventHandler(ref _showHelp, value); }
+            remove { RemoveEventHandler(ref _showHelp, value); }
         }
         /// <summary>
         /// This event can be used by the application to control which menu items and buttons are available in the Designer. The event is called when a menu is changed.
@@ -89,8 +89,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Designer")]
         public event EnableMenuHandler EnableMenu
         {
-            add { AddEventHandler(ref gc, value); }
-            remove { RemoveEventHandler(ref gc, value); }
+            add { AddEventHandler(ref _enableMenu, value); }
+            remove { RemoveEventHandler(ref _enableMenu, value); }
         }
         /// <summary>
         /// This event can be used by the application to disable menu items and toolbar buttons. It is called whenever a menu is created.
@@ -99,8 +99,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Designer")]
         public event ModifyMenuHandler ModifyMenu
         {
-            add { AddEventHandler(ref gd, value); }
-            remove { RemoveEventHandler(ref gd, value); }
+            add { AddEventHandler(ref _modifyMenu, value); }
+            remove { RemoveEventHandler(ref _modifyMenu, value); }
         }
         /// <summary>
         /// This event is triggered, if a menu item or toolbar button was clicked in the Designer.
@@ -109,8 +109,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Designer")]
         public event SelectMenuHandler SelectMenu
         {
-            add { AddEventHandler(ref ge, value); }
-            remove { RemoveEventHandler(ref ge, value); }
+            add { AddEventHandler(ref _selectMenu, value); }
+            remove { RemoveEventHandler(ref _selectMenu, value); }
         }
 
         #endregion
@@ -122,8 +122,8 @@ namespace evrilix.ListLabel19
 		[Description("This event is used to query the status of the toolbar buttons in the stand alone real data preview."), LlCategory("Preview"), Obsolete("This event will be removed in future versions. It is not supported anymore in Ribbon UI mode. Use LL.Core.LlViewerProhibitAction() instead.")]
 		public event ViewerButtonStateHandler ViewerButtonState
 		{
-			add { AddEventHandler(ref gf, value); }
-			remove { RemoveEventHandler(ref gf, value); }
+			add { AddEventHandler(ref _viewerButtonState, value); }
+			remove { RemoveEventHandler(ref _viewerButtonState, value); }
 		}
 
         /// <summary>
@@ -133,8 +133,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Preview")]
         public event ViewerButtonClickedHandler ViewerButtonClicked
         {
-            add { AddEventHandler(ref gg, value); }
-            remove { RemoveEventHandler(ref gg, value); }
+            add { AddEventHandler(ref _viewerButtonClicked, value); }
+            remove { RemoveEventHandler(ref _viewerButtonClicked, value); }
         }
 
         #endregion
@@ -148,8 +148,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Designer")]
         public event VariableHelpTextHandler VariableHelpText
         {
-            add { AddEventHandler(ref gh, value); }
-            remove { RemoveEventHandler(ref gh, value); }
+            add { AddEventHandler(ref _variableHelpText, value); }
+            remove { RemoveEventHandler(ref _variableHelpText, value); }
         }
 
         #endregion
@@ -163,8 +163,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Print")]
         public event ExpressionErrorHandler ExpressionError
         {
-            add { AddEventHandler(ref gi, value); }
-            remove { RemoveEventHandler(ref gi, value); }
+            add { AddEventHandler(ref _expressionError, value); }
+            remove { RemoveEventHandler(ref _expressionError, value); }
         }
         /// <summary>
         /// This event is called if the last record passed was not printed because it did not match the filter condition.
@@ -173,8 +173,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Print")]
         public event FailsFilterHandler FailsFilter
         {
-            add { AddEventHandler(ref gj, value); }
-            remove { RemoveEventHandler(ref gj, value); }
+            add { AddEventHandler(ref _failsFilter, value); }
+            remove { RemoveEventHandler(ref _failsFilter, value); }
         }
         /// <summary>
         /// This event allows the host application to modify the printer DC.
@@ -183,8 +183,8 @@ namespace evrilix.ListLabel19
         [Browsable(false)]
         public event ChangeDCPropertiesCreateHandler ChangeDCPropertiesCreate
         {
-            add { AddEventHandler(ref gk, value); }
-            remove { RemoveEventHandler(ref gk, value); }
+            add { AddEventHandler(ref _changeDCPropertiesCreate, value); }
+            remove { RemoveEventHandler(ref _changeDCPropertiesCreate, value); }
         }
         /// <summary>
         /// This event allows the host application to modify the printer DC.
@@ -193,8 +193,8 @@ namespace evrilix.ListLabel19
         [Browsable(false)]
         public event ChangeDCPropertiesPageHandler ChangeDCPropertiesPage
         {
-            add { AddEventHandler(ref gl, value); }
-            remove { RemoveEventHandler(ref gl, value); }
+            add { AddEventHandler(ref _changeDCPropertiesPage, value); }
+            remove { RemoveEventHandler(ref _changeDCPropertiesPage, value); }
         }
         /// <summary>
         /// This event allows the host application to modify the printer DC.
@@ -204,8 +204,8 @@ namespace evrilix.ListLabel19
         [EditorBrowsable(EditorBrowsableState.Never)]
         public event ChangeDCPropertiesDocHandler ChangeDCPropertiesDoc
         {
-            add { AddEventHandler(ref gm, value); }
-            remove { RemoveEventHandler(ref gm, value); }
+            add { AddEventHandler(ref _changeDCPropertiesDoc, value); }
+            remove { RemoveEventHandler(ref _changeDCPropertiesDoc, value); }
         }
         /// <summary>
         /// An event indicating that a possibly time consuming operation with the objects will be performed.
@@ -215,8 +215,8 @@ namespace evrilix.ListLabel19
         [Browsable(false)]
         public event InfoMeterHandler InfoMeter
         {
-            add { AddEventHandler(ref gn, value); }
-            remove { RemoveEventHandler(ref gn, value); }
+            add { AddEventHandler(ref _infoMeter, value); }
+            remove { RemoveEventHandler(ref _infoMeter, value); }
         }
         /// <summary>
         /// This event can be used to modify the colouring of table lines, e.g. colour every second line. It is triggered if the property TableColoring is set to COLORING_PROGRAM or COLORING_DONTCARE.
@@ -225,8 +225,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Print")]
         public event DrawTableLineHandler DrawTableLine
         {
-            add { AddEventHandler(ref go, value); }
-            remove { RemoveEventHandler(ref go, value); }
+            add { AddEventHandler(ref _drawTableLine, value); }
+            remove { RemoveEventHandler(ref _drawTableLine, value); }
         }
         /// <summary>
         /// This event can be used to modify the colouring of table fields. It is triggered if TableColoring is set to COLORING_PROGRAM or COLORING_DONTCARE.
@@ -234,8 +234,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used to modify the colouring of table fields. It is triggered if TableColoring is set to COLORING_PROGRAM or COLORING_DONTCARE."), LlCategory("Print")]
         public event DrawTableFieldHandler DrawTableField
         {
-            add { AddEventHandler(ref gp, value); }
-            remove { RemoveEventHandler(ref gp, value); }
+            add { AddEventHandler(ref _drawTableField, value); }
+            remove { RemoveEventHandler(ref _drawTableField, value); }
         }
         /// <summary>
         /// This event can be used by the application to provide additional drawings on label- or card-projects. Important: No method resulting in output (e.g. LlPrint) may be called within the event.
@@ -243,8 +243,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used by the application to provide additional drawings on label- or card-projects. Important: No method resulting in output (e.g. LlPrint) may be called within the event."), LlCategory("Print")]
         public event DrawProjectHandler DrawProject
         {
-            add { AddEventHandler(ref gq, value); }
-            remove { RemoveEventHandler(ref gq, value); }
+            add { AddEventHandler(ref _drawProject, value); }
+            remove { RemoveEventHandler(ref _drawProject, value); }
         }
         /// <summary>
         /// This event can be used by the application to provide additional drawings on a page.
@@ -252,8 +252,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used by the application to provide additional drawings on a page."), LlCategory("Print")]
         public event DrawPageHandler DrawPage
         {
-            add { AddEventHandler(ref gr, value); }
-            remove { RemoveEventHandler(ref gr, value); }
+            add { AddEventHandler(ref _drawPage, value); }
+            remove { RemoveEventHandler(ref _drawPage, value); }
         }
         /// <summary>
         /// This event can be used by the application to influence the output of a certain object. The application itself can draw into the object rectangle or hide the object. Important: No method resulting in output (e.g. LlPrint) may be called within the event. 
@@ -261,8 +261,8 @@ namespace evrilix.ListLabel19
         [Description("This event can be used by the application to influence the output of a certain object. The application itself can draw into the object rectangle or hide the object. Important: No method resulting in output (e.g. LlPrint) may be called within the event. "), LlCategory("Print")]
         public event DrawObjectHandler DrawObject
         {
-            add { AddEventHandler(ref gs, value); }
-            remove { RemoveEventHandler(ref gs, value); }
+            add { AddEventHandler(ref _drawObject, value); }
+            remove { RemoveEventHandler(ref _drawObject, value); }
         }
         /// <summary>
         /// This event allows the application to provide one or two device contexts to use with the Designer and for printing.
@@ -271,8 +271,8 @@ namespace evrilix.ListLabel19
         [Browsable(false)]
         public event HostPrinterHandler HostPrinter
         {
-            add { AddEventHandler(ref gt, value); }
-            remove { RemoveEventHandler(ref gt, value); }
+            add { AddEventHandler(ref _hostPrinter, value); }
+            remove { RemoveEventHandler(ref _hostPrinter, value); }
         }
         /// <summary>
         /// Asks the application for the interpretation of the contents of the function External$ in an expression.
@@ -280,8 +280,8 @@ namespace evrilix.ListLabel19
         [Description("Asks the application for the interpretation of the contents of the function External$ in an expression."), LlCategory("Print")]
         public event EvaluateHandler Evaluate
         {
-            add { AddEventHandler(ref gu, value); }
-            remove { RemoveEventHandler(ref gu, value); }
+            add { AddEventHandler(ref _evaluate, value); }
+            remove { RemoveEventHandler(ref _evaluate, value); }
         }
         /// <summary>
         /// This event asks the program to provide an object specific dialog for an user object. This dialog should provide settings for the object parameters. It is only called for variables/fields declared as LL_DRAWING_USEROBJ_DLG. Important: No method resulting in output (e.g. LlPrint) may be called within the event.
@@ -290,8 +290,8 @@ namespace evrilix.ListLabel19
         [Description("This event asks the program to provide an object specific dialog for an user object. This dialog should provide settings for the object parameters. It is only called for variables/fields declared as LL_DRAWING_USEROBJ_DLG. Important: No method resulting in output (e.g. LlPrint) may be called within the event."), Category("Designer"), Browsable(false), EditorBrowsable(EditorBrowsableState.Never)]
 		public event EditUserObjectHandler EditUserObject
         {
-            add { AddEventHandler(ref gv, value); }
-            remove { RemoveEventHandler(ref gv, value); }
+            add { AddEventHandler(ref _editUserObject, value); }
+            remove { RemoveEventHandler(ref _editUserObject, value); }
         }
         /// <summary>
         /// This event is called to provide drawing routines for an user object. Important: No method resulting in output (e.g. LlPrint) may be called within the event.
@@ -300,8 +300,8 @@ namespace evrilix.ListLabel19
 		[Browsable(false)]
 		public event DrawUserObjectHandler DrawUserObject
         {
-            add { AddEventHandler(ref gw, value); }
-            remove { RemoveEventHandler(ref gw, value); }
+            add { AddEventHandler(ref _drawUserObject, value); }
+            remove { RemoveEventHandler(ref _drawUserObject, value); }
         }
         /// <summary>
         /// This event informs the application about the progress of the print job. For status codes, see JOB_STATUS_XXX constants in the Windows API documentation.
@@ -309,8 +309,8 @@ namespace evrilix.ListLabel19
 		[Description("This event informs the application about the progress of the print job. For status codes, see JOB_STATUS_XXX constants in the Windows API documentation."), LlCategory("Print")]
         public event PrintJobInfoHandler PrintJobInfo
         {
-            add { AddEventHandler(ref gx, value); }
-            remove { RemoveEventHandler(ref gx, value); }
+            add { AddEventHandler(ref _printJobInfo, value); }
+            remove { RemoveEventHandler(ref _printJobInfo, value); }
         }
 
 		#endregion

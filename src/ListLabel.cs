@@ -139,22 +139,22 @@ namespace evrilix.ListLabel19
                 {
                     if (string.IsNullOrEmpty(prefix))
                     {
-                        Fields.AddFromInterface(row, name, fr);
+                        Fields.AddFromInterface(row, name, _autoDefineField);
                     }
                     else
                     {
-                        Fields.AddFromInterface(row, prefix, fr);
+                        Fields.AddFromInterface(row, prefix, _autoDefineField);
                     }
                 }
                 else if (level < 0 || (level == 0 && AutoMasterMode == LlAutoMasterMode.AsVariables))
                 {
                     if (string.IsNullOrEmpty(prefix))
                     {
-                        Variables.AddFromInterface(row, name, fs);
+                        Variables.AddFromInterface(row, name, _autoDefineVariable);
                     }
                     else
                     {
-                        Variables.AddFromInterface(row, prefix, fs);
+                        Variables.AddFromInterface(row, prefix, _autoDefineVariable);
                     }
                 }
                 if (row.SupportsGetParentRow && relationsOfCurrentProvider != null)
@@ -245,7 +245,7 @@ namespace evrilix.ListLabel19
                 }
             }
 
-            if (!(this.Core.Options is ExportPrintJobOptions) && IsRunningInWebApp() && this.ExportOptions.Count == 0 && ga == null)
+            if (!(this.Core.Options is ExportPrintJobOptions) && IsRunningInWebApp() && this.ExportOptions.Count == 0 && _definePrintOptions == null)
             {
                 throw new LL_NoDestination_Exception("No destination error - make sure to add \"Export.File\", \"Export.Target\" and \"Export.Path\" to the ExportOptions enumeration!");
             }
@@ -274,7 +274,7 @@ namespace evrilix.ListLabel19
                 Core.LlSelectFileDlgTitleEx(Core.GetActiveWindow(), dialogTitle, projectType, ref fileNamePendingPrint);
             }
 
-            if (gy != null)
+            if (_saveFilename != null)
             {
                 this.OnSaveFilename(new SaveFilenameEventArgs(fileNamePendingPrint));
             }
@@ -482,7 +482,7 @@ namespace evrilix.ListLabel19
 
                                 // User might define callback to know
                                 // where we are right now in processing loop
-                                if (gz != null)
+                                if (_notifyProgress != null)
                                 {
                                     var ee = new NotifyProgressEventArgs(ref boxText, recordPercent);
                                     this.OnNotifyProgress(ee);
@@ -542,7 +542,7 @@ namespace evrilix.ListLabel19
                 throw;
             }
 
-            if (gz != null)
+            if (_notifyProgress != null)
             {
                 var ee = new NotifyProgressEventArgs(ref boxText, 100);
                 this.OnNotifyProgress(ee);
@@ -625,7 +625,7 @@ namespace evrilix.ListLabel19
                 ref fileNameForDefLayout);
            }
 
-            if (gy != null)
+            if (_saveFilename != null)
             {
                 this.OnSaveFilename(new SaveFilenameEventArgs(fileNameForDefLayout));
             }
@@ -756,8 +756,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("This event will be called when a field is declared in the databound mode. The parameters are supplied By Reference so that they could be modified.")]
         public event AutoDefineElementHandler AutoDefineField
         {
-            add { CombineHandler(ref fr, value); }
-            remove { RemoveHandler(ref fr, value); }
+            add { CombineHandler(ref _autoDefineField, value); }
+            remove { RemoveHandler(ref _autoDefineField, value); }
         }
         /// <summary>
         /// This event will be called when a variable is declared in the databound mode. 
@@ -766,8 +766,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("This event will be called when a variable is declared in the databound mode. The parameters are supplied By Reference so that they could be modified.")]
         public event AutoDefineElementHandler AutoDefineVariable
         {
-            add { CombineHandler(ref fs, value); }
-            remove { RemoveHandler(ref fs, value); }
+            add { CombineHandler(ref _autoDefineVariable, value); }
+            remove { RemoveHandler(ref _autoDefineVariable, value); }
         }
 
         /// <summary>
@@ -777,8 +777,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a new table line is about to begin in the databound mode. Useful to define additional fields that could even be virtual (not from the database).")]
         public event AutoDefineNewLineHandler AutoDefineNewLine
         {
-            add { CombineHandler(ref ft, value); }
-            remove { RemoveHandler(ref ft, value); }
+            add { CombineHandler(ref _autoDefineNewLine, value); }
+            remove { RemoveHandler(ref _autoDefineNewLine, value); }
         }
         /// <summary>
         /// Will be called when a new page is about to begin in the databound mode.
@@ -787,8 +787,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a new page is about to begin in the databound mode. Useful to define additional variables that could even be virtual (not from the database).")]
         public event AutoDefineNewPageHandler AutoDefineNewPage
         {
-            add { CombineHandler(ref fu, value); }
-            remove { RemoveHandler(ref fu, value); }
+            add { CombineHandler(ref _autoDefineNewPage, value); }
+            remove { RemoveHandler(ref _autoDefineNewPage, value); }
         }
 
         /// <summary>
@@ -797,8 +797,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a sort order is declared in the databound mode. Useful to suppress the table.")]
         public event AutoDefineDataItemHandler AutoDefineTable
         {
-            add { CombineHandler(ref fv, value); }
-            remove { RemoveHandler(ref fv, value); }
+            add { CombineHandler(ref _autoDefineTable, value); }
+            remove { RemoveHandler(ref _autoDefineTable, value); }
         }
         /// <summary>
         /// Will be called when a sort order is declared in the databound mode. Useful to suppress the sort order.
@@ -806,8 +806,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a sort order is declared in the databound mode. Useful to suppress the sort order.")]
         public event AutoDefineDataItemHandler AutoDefineTableSortOrder
         {
-            add { CombineHandler(ref fw, value); }
-            remove { RemoveHandler(ref fw, value); }
+            add { CombineHandler(ref _autoDefineTableSortOrder, value); }
+            remove { RemoveHandler(ref _autoDefineTableSortOrder, value); }
         }
         /// <summary>
         /// Will be called when a data relation is declared in the databound mode. Useful to suppress the relation.
@@ -815,8 +815,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a data relation is declared in the databound mode. Useful to suppress the relation.")]
         public event AutoDefineDataItemHandler AutoDefineTableRelation
         {
-            add { CombineHandler(ref fx, value); }
-            remove { RemoveHandler(ref fx, value); }
+            add { CombineHandler(ref _autoDefineTableRelation, value); }
+            remove { RemoveHandler(ref _autoDefineTableRelation, value); }
         }
 
         internal LlCallbackHandler GetCallback()
@@ -1018,7 +1018,7 @@ namespace evrilix.ListLabel19
             foreach (string sortOrder in table.SortOrders)
             {
                 var e = new AutoDefineDataItemEventArgs(table.TableName, sortOrder);
-                fw?.Invoke(this, e);
+                _autoDefineTableSortOrder?.Invoke(this, e);
                 if (!e.Suppress)
                 {
                     Core.LlDbAddTableSortOrder(table.TableName, sortOrder);
@@ -1171,41 +1171,41 @@ namespace evrilix.ListLabel19
 
         #region Event raisers
 
-        private AutoDefineElementHandler fr;
-        private AutoDefineElementHandler fs;
-        private AutoDefineNewLineHandler ft;
-        private AutoDefineNewPageHandler fu;
-        private AutoDefineDataItemHandler fv;
-        private AutoDefineDataItemHandler fw;
-        private AutoDefineDataItemHandler fx;
-        private DefineVariablesHandler fy;
-        private DefineFieldsHandler fz;
-        private DefinePrintOptionsHandler ga;
-        private ShowHelpHandler gb;
-        private EnableMenuHandler gc;
-        private ModifyMenuHandler gd;
-        private SelectMenuHandler ge;
-        private ViewerButtonStateHandler gf;
-        private ViewerButtonClickedHandler gg;
-        private VariableHelpTextHandler gh;
-        private ExpressionErrorHandler gi;
-        private FailsFilterHandler gj;
-        private ChangeDCPropertiesCreateHandler gk;
-        private ChangeDCPropertiesPageHandler gl;
-        private ChangeDCPropertiesDocHandler gm;
-        private InfoMeterHandler gn;
-        private DrawTableLineHandler go;
-        private DrawTableFieldHandler gp;
-        private DrawProjectHandler gq;
-        private DrawPageHandler gr;
-        private DrawObjectHandler gs;
-        private HostPrinterHandler gt;
-        private EvaluateHandler gu;
-        private EditUserObjectHandler gv;
-        private DrawUserObjectHandler gw;
-        private PrintJobInfoHandler gx;
-        private SaveFilenameHandler gy;
-        private NotifyProgressHandler gz;
+        private AutoDefineElementHandler _autoDefineField;
+        private AutoDefineElementHandler _autoDefineVariable;
+        private AutoDefineNewLineHandler _autoDefineNewLine;
+        private AutoDefineNewPageHandler _autoDefineNewPage;
+        private AutoDefineDataItemHandler _autoDefineTable;
+        private AutoDefineDataItemHandler _autoDefineTableSortOrder;
+        private AutoDefineDataItemHandler _autoDefineTableRelation;
+        private DefineVariablesHandler _defineVariables;
+        private DefineFieldsHandler _defineFields;
+        private DefinePrintOptionsHandler _definePrintOptions;
+        private ShowHelpHandler _showHelp;
+        private EnableMenuHandler _enableMenu;
+        private ModifyMenuHandler _modifyMenu;
+        private SelectMenuHandler _selectMenu;
+        private ViewerButtonStateHandler _viewerButtonState;
+        private ViewerButtonClickedHandler _viewerButtonClicked;
+        private VariableHelpTextHandler _variableHelpText;
+        private ExpressionErrorHandler _expressionError;
+        private FailsFilterHandler _failsFilter;
+        private ChangeDCPropertiesCreateHandler _changeDCPropertiesCreate;
+        private ChangeDCPropertiesPageHandler _changeDCPropertiesPage;
+        private ChangeDCPropertiesDocHandler _changeDCPropertiesDoc;
+        private InfoMeterHandler _infoMeter;
+        private DrawTableLineHandler _drawTableLine;
+        private DrawTableFieldHandler _drawTableField;
+        private DrawProjectHandler _drawProject;
+        private DrawPageHandler _drawPage;
+        private DrawObjectHandler _drawObject;
+        private HostPrinterHandler _hostPrinter;
+        private EvaluateHandler _evaluate;
+        private EditUserObjectHandler _editUserObject;
+        private DrawUserObjectHandler _drawUserObject;
+        private PrintJobInfoHandler _printJobInfo;
+        private SaveFilenameHandler _saveFilename;
+        private NotifyProgressHandler _notifyProgress;
 
         /// <summary>
         /// This event is called with the name of the project file that is designed or printed.
@@ -1213,8 +1213,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Print & Design methods"), Description("This event is called with the name of the project file that is designed or printed.")]
         public event SaveFilenameHandler SaveFilename
         {
-            add { CombineHandler(ref gy, value); }
-            remove { RemoveHandler(ref gy, value); }
+            add { CombineHandler(ref _saveFilename, value); }
+            remove { RemoveHandler(ref _saveFilename, value); }
         }
 
         /// <summary>
@@ -1223,38 +1223,38 @@ namespace evrilix.ListLabel19
         [LlCategory("Print"), Description("This event informs about the share of the records printed.")]
         public event NotifyProgressHandler NotifyProgress
         {
-            add { CombineHandler(ref gz, value); }
-            remove { RemoveHandler(ref gz, value); }
+            add { CombineHandler(ref _notifyProgress, value); }
+            remove { RemoveHandler(ref _notifyProgress, value); }
         }
 
         protected virtual void OnAutoDefineTable(AutoDefineDataItemEventArgs e)
         {
-            fv?.Invoke(this, e);
+            _autoDefineTable?.Invoke(this, e);
         }
 
         protected virtual void OnAutoDefineTableRelation(AutoDefineDataItemEventArgs e)
         {
-            fx?.Invoke(this, e);
+            _autoDefineTableRelation?.Invoke(this, e);
         }
 
         protected virtual void OnAutoDefineNewPage(AutoDefineNewPageEventArgs e)
         {
-            fu?.Invoke(this, e);
+            _autoDefineNewPage?.Invoke(this, e);
         }
 
         protected virtual void OnDefinePrintOptions(EventArgs e)
         {
-            ga?.Invoke(this, e);
+            _definePrintOptions?.Invoke(this, e);
         }
 
         protected virtual void OnSaveFilename(SaveFilenameEventArgs e)
         {
-            gy?.Invoke(this, e);
+            _saveFilename?.Invoke(this, e);
         }
 
         protected virtual void OnNotifyProgress(NotifyProgressEventArgs e)
         {
-            gz?.Invoke(this, e);
+            _notifyProgress?.Invoke(this, e);
         }
 
         protected internal virtual void OnDesignerPrintJob(DesignerPrintJobEventArgs e)
@@ -1269,117 +1269,117 @@ namespace evrilix.ListLabel19
 
         protected internal virtual void OnShowHelp(ShowHelpEventArgs e)
         {
-            gb?.Invoke(this, e);
+            _showHelp?.Invoke(this, e);
         }
 
         protected internal virtual void OnEnableMenu(MenuEventArgs e)
         {
-            gc?.Invoke(this, e);
+            _enableMenu?.Invoke(this, e);
         }
 
         protected internal virtual void OnModifyMenu(MenuEventArgs e)
         {
-            gd?.Invoke(this, e);
+            _modifyMenu?.Invoke(this, e);
         }
 
         protected internal virtual void OnSelectMenu(SelectMenuEventArgs e)
         {
-            ge?.Invoke(this, e);
+            _selectMenu?.Invoke(this, e);
         }
 
         protected internal virtual void OnViewerButtonState(ViewerButtonStateEventArgs e)
         {
-            gf?.Invoke(this, e);
+            _viewerButtonState?.Invoke(this, e);
         }
 
         protected internal virtual void OnViewerButtonClicked(ViewerButtonClickedEventArgs e)
         {
-            gg?.Invoke(this, e);
+            _viewerButtonClicked?.Invoke(this, e);
         }
 
         protected internal virtual void OnVariableHelpText(VariableHelpTextEventArgs e)
         {
-            gh?.Invoke(this, e);
+            _variableHelpText?.Invoke(this, e);
         }
 
         protected internal virtual void OnExpressionError(ExpressionErrorEventArgs e)
         {
-            gi?.Invoke(this, e);
+            _expressionError?.Invoke(this, e);
         }
 
         protected internal virtual void OnFailsFilter(EventArgs e)
         {
-            gj?.Invoke(this, e);
+            _failsFilter?.Invoke(this, e);
         }
 
         protected internal virtual void OnChangeDCPropertiesCreate(DeviceContextEventArgs e)
         {
-            gk?.Invoke(this, e);
+            _changeDCPropertiesCreate?.Invoke(this, e);
         }
 
         protected internal virtual void OnChangeDCPropertiesPage(DeviceContextEventArgs e)
         {
-            gl?.Invoke(this, e);
+            _changeDCPropertiesPage?.Invoke(this, e);
         }
 
         protected internal virtual void OnChangeDCPropertiesDoc(DeviceContextEventArgs e)
         {
-            gm?.Invoke(this, e);
+            _changeDCPropertiesDoc?.Invoke(this, e);
         }
 
         protected internal virtual void OnInfoMeter(InfoMeterEventArgs e)
         {
-            gn?.Invoke(this, e);
+            _infoMeter?.Invoke(this, e);
         }
 
         protected internal virtual void OnDrawTableLine(DrawTableLineEventArgs e)
         {
-            go?.Invoke(this, e);
+            _drawTableLine?.Invoke(this, e);
         }
 
         protected internal virtual void OnDrawTableField(DrawTableLineEventArgs e)
         {
-            gp?.Invoke(this, e);
+            _drawTableField?.Invoke(this, e);
         }
 
         protected internal virtual void OnDrawProject(DrawObjectEventArgs e)
         {
-            gq?.Invoke(this, e);
+            _drawProject?.Invoke(this, e);
         }
 
         protected internal virtual void OnDrawPage(DrawObjectEventArgs e)
         {
-            gr?.Invoke(this, e);
+            _drawPage?.Invoke(this, e);
         }
 
         protected internal virtual void OnDrawObject(DrawObjectEventArgs e)
         {
-            gs?.Invoke(this, e);
+            _drawObject?.Invoke(this, e);
         }
 
         protected internal virtual void OnHostPrinter(DeviceContextEventArgs e)
         {
-            gt?.Invoke(this, e);
+            _hostPrinter?.Invoke(this, e);
         }
 
         protected internal virtual void OnEvaluate(EvaluateEventArgs e)
         {
-            gu?.Invoke(this, e);
+            _evaluate?.Invoke(this, e);
         }
 
         protected internal virtual void OnEditUserObject(EditUserObjectEventArgs e)
         {
-            gv?.Invoke(this, e);
+            _editUserObject?.Invoke(this, e);
         }
 
         protected internal virtual void OnDrawUserObject(DrawUserObjectEventArgs e)
         {
-            gw?.Invoke(this, e);
+            _drawUserObject?.Invoke(this, e);
         }
 
         protected internal virtual void OnPrintJobInfo(PrintJobInfoEventArgs e)
         {
-            gx?.Invoke(this, e);
+            _printJobInfo?.Invoke(this, e);
         }
 
         #endregion
