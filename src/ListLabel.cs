@@ -723,32 +723,6 @@ namespace evrilix.ListLabel19
         [System.Obsolete("This property has a typo. Please correct the usage to 'MaximumDataDefinitionRecursionDepth'.")]
         public int MaximumDataDefinitionRecusionDepth { get => MaximumDataDefinitionRecursionDepth; set => MaximumDataDefinitionRecursionDepth = value; }
 
-        private static void CombineHandler<T>(ref T field, T value) where T : class
-        {
-            T current = field;
-            T previous;
-            do
-            {
-                previous = current;
-                T combined = (T)(object)Delegate.Combine((Delegate)(object)previous, (Delegate)(object)value);
-                current = Interlocked.CompareExchange(ref field, combined, previous);
-            }
-            while (current != previous);
-        }
-
-        private static void RemoveHandler<T>(ref T field, T value) where T : class
-        {
-            T current = field;
-            T previous;
-            do
-            {
-                previous = current;
-                T remaining = (T)(object)Delegate.Remove((Delegate)(object)previous, (Delegate)(object)value);
-                current = Interlocked.CompareExchange(ref field, remaining, previous);
-            }
-            while (current != previous);
-        }
-
         /// <summary>
         /// This event will be called when a field is declared in the databound mode. 
         /// The parameters are supplied By Reference so that they could be modified.
@@ -756,8 +730,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("This event will be called when a field is declared in the databound mode. The parameters are supplied By Reference so that they could be modified.")]
         public event AutoDefineElementHandler AutoDefineField
         {
-            add { CombineHandler(ref _autoDefineField, value); }
-            remove { RemoveHandler(ref _autoDefineField, value); }
+            add { AddEventHandler(ref _autoDefineField, value); }
+            remove { RemoveEventHandler(ref _autoDefineField, value); }
         }
         /// <summary>
         /// This event will be called when a variable is declared in the databound mode. 
@@ -766,8 +740,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("This event will be called when a variable is declared in the databound mode. The parameters are supplied By Reference so that they could be modified.")]
         public event AutoDefineElementHandler AutoDefineVariable
         {
-            add { CombineHandler(ref _autoDefineVariable, value); }
-            remove { RemoveHandler(ref _autoDefineVariable, value); }
+            add { AddEventHandler(ref _autoDefineVariable, value); }
+            remove { RemoveEventHandler(ref _autoDefineVariable, value); }
         }
 
         /// <summary>
@@ -777,8 +751,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a new table line is about to begin in the databound mode. Useful to define additional fields that could even be virtual (not from the database).")]
         public event AutoDefineNewLineHandler AutoDefineNewLine
         {
-            add { CombineHandler(ref _autoDefineNewLine, value); }
-            remove { RemoveHandler(ref _autoDefineNewLine, value); }
+            add { AddEventHandler(ref _autoDefineNewLine, value); }
+            remove { RemoveEventHandler(ref _autoDefineNewLine, value); }
         }
         /// <summary>
         /// Will be called when a new page is about to begin in the databound mode.
@@ -787,8 +761,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a new page is about to begin in the databound mode. Useful to define additional variables that could even be virtual (not from the database).")]
         public event AutoDefineNewPageHandler AutoDefineNewPage
         {
-            add { CombineHandler(ref _autoDefineNewPage, value); }
-            remove { RemoveHandler(ref _autoDefineNewPage, value); }
+            add { AddEventHandler(ref _autoDefineNewPage, value); }
+            remove { RemoveEventHandler(ref _autoDefineNewPage, value); }
         }
 
         /// <summary>
@@ -797,8 +771,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a sort order is declared in the databound mode. Useful to suppress the table.")]
         public event AutoDefineDataItemHandler AutoDefineTable
         {
-            add { CombineHandler(ref _autoDefineTable, value); }
-            remove { RemoveHandler(ref _autoDefineTable, value); }
+            add { AddEventHandler(ref _autoDefineTable, value); }
+            remove { RemoveEventHandler(ref _autoDefineTable, value); }
         }
         /// <summary>
         /// Will be called when a sort order is declared in the databound mode. Useful to suppress the sort order.
@@ -806,8 +780,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a sort order is declared in the databound mode. Useful to suppress the sort order.")]
         public event AutoDefineDataItemHandler AutoDefineTableSortOrder
         {
-            add { CombineHandler(ref _autoDefineTableSortOrder, value); }
-            remove { RemoveHandler(ref _autoDefineTableSortOrder, value); }
+            add { AddEventHandler(ref _autoDefineTableSortOrder, value); }
+            remove { RemoveEventHandler(ref _autoDefineTableSortOrder, value); }
         }
         /// <summary>
         /// Will be called when a data relation is declared in the databound mode. Useful to suppress the relation.
@@ -815,8 +789,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Data"), Description("Will be called when a data relation is declared in the databound mode. Useful to suppress the relation.")]
         public event AutoDefineDataItemHandler AutoDefineTableRelation
         {
-            add { CombineHandler(ref _autoDefineTableRelation, value); }
-            remove { RemoveHandler(ref _autoDefineTableRelation, value); }
+            add { AddEventHandler(ref _autoDefineTableRelation, value); }
+            remove { RemoveEventHandler(ref _autoDefineTableRelation, value); }
         }
 
         internal LlCallbackHandler GetCallback()
@@ -1213,8 +1187,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Print & Design methods"), Description("This event is called with the name of the project file that is designed or printed.")]
         public event SaveFilenameHandler SaveFilename
         {
-            add { CombineHandler(ref _saveFilename, value); }
-            remove { RemoveHandler(ref _saveFilename, value); }
+            add { AddEventHandler(ref _saveFilename, value); }
+            remove { RemoveEventHandler(ref _saveFilename, value); }
         }
 
         /// <summary>
@@ -1223,8 +1197,8 @@ namespace evrilix.ListLabel19
         [LlCategory("Print"), Description("This event informs about the share of the records printed.")]
         public event NotifyProgressHandler NotifyProgress
         {
-            add { CombineHandler(ref _notifyProgress, value); }
-            remove { RemoveHandler(ref _notifyProgress, value); }
+            add { AddEventHandler(ref _notifyProgress, value); }
+            remove { RemoveEventHandler(ref _notifyProgress, value); }
         }
 
         protected virtual void OnAutoDefineTable(AutoDefineDataItemEventArgs e)
