@@ -902,7 +902,7 @@ namespace evrilix.ListLabel19
         [System.ComponentModel.Description("Allow to set/get the List & Label project parameters.")]
         public ProjectParameters ProjectParameters
         {
-            get { return _projectParamaters; }
+            get { return _projectParameters; }
         }
 
         /// <summary>

@@ -28,10 +28,10 @@ namespace evrilix.ListLabel19
                 OnAutoDefineTableRelation(ee);
                 if (!ee.Suppress)
                 {
-                    var c1 = dr.ChildTableName + "." + dr.ChildColumnName.Replace("\t", "\t" + dr.ChildTableName + ".");
-                    var p1 = dr.ParentTableName + "." + dr.ParentColumnName.Replace("\t", "\t" + dr.ParentTableName + ".");
+                    var childKeys = dr.ChildTableName + "." + dr.ChildColumnName.Replace("\t", "\t" + dr.ChildTableName + ".");
+                    var parentKeys = dr.ParentTableName + "." + dr.ParentColumnName.Replace("\t", "\t" + dr.ParentTableName + ".");
 
-                    Core.LlDbAddTableRelation(dr.ChildTableName, dr.ParentTableName, dr.RelationName, c1, p1);
+                    Core.LlDbAddTableRelation(dr.ChildTableName, dr.ParentTableName, dr.RelationName, childKeys, parentKeys);
                     _passedRelations.Add(dr.RelationName);
                 }
             }
@@ -180,24 +180,24 @@ namespace evrilix.ListLabel19
 
                             Core.VisitedRelations.Add(relation);
 
-                            string name1;
+                            string parentPrefix;
                             if (string.IsNullOrEmpty(prefix))
                             {
-                                name1 = relation + ":";
+                                parentPrefix = relation + ":";
                             }
                             else
                             {
                                 if (!prefix.EndsWith(":"))
                                 {
-                                    name1 = prefix + "." + dr.ChildColumnName + "@" + dr.ParentTableName + "." + dr.ParentColumnName + ":";
+                                    parentPrefix = prefix + "." + dr.ChildColumnName + "@" + dr.ParentTableName + "." + dr.ParentColumnName + ":";
                                 }
                                 else
                                 {
-                                    name1 = prefix + dr.ChildTableName + "." + dr.ChildColumnName.Replace('\t', '_') + "@" + dr.ParentTableName + "." + dr.ParentColumnName.Replace('\t', '_') + ":";
+                                    parentPrefix = prefix + dr.ChildTableName + "." + dr.ChildColumnName.Replace('\t', '_') + "@" + dr.ParentTableName + "." + dr.ParentColumnName.Replace('\t', '_') + ":";
                                 }
                             }
 
-                            if (Core.LlPrintIsFieldUsed(name1 + "*") || Core.LlPrintIsVariableUsed(name1 + "*"))
+                            if (Core.LlPrintIsFieldUsed(parentPrefix + "*") || Core.LlPrintIsVariableUsed(parentPrefix + "*"))
                             {
                                 var other = row.GetParentRow(dr);
                                 if (other == null)
@@ -205,7 +205,7 @@ namespace evrilix.ListLabel19
                                     other = dataSource.GetTable(dr.ParentTableName).SchemaRow;
                                 }
 
-                                DefineData(dataSource, other, name1, level, recursionLevel + 1);
+                                DefineData(dataSource, other, parentPrefix, level, recursionLevel + 1);
 
                                 var disposable = other as IDisposable;
                                 if (disposable != null)
@@ -357,12 +357,12 @@ namespace evrilix.ListLabel19
             }
 
 
-            using ( var et= table.Rows.GetEnumerator())
+            using ( var rows= table.Rows.GetEnumerator())
             {
 
-                if (et != null && et.MoveNext())
+                if (rows != null && rows.MoveNext())
                 {
-                    DefineData(dataSource, et.Current, -1);
+                    DefineData(dataSource, rows.Current, -1);
                 }
                 else
                 {
@@ -387,7 +387,7 @@ namespace evrilix.ListLabel19
             }
 
 
-            string options1 = Core.LlGetOptionString(LlOptionString.PreviewFileName);
+            string previewFileName = Core.LlGetOptionString(LlOptionString.PreviewFileName);
 
             int copies = Core.LlPrintGetOption(LlPrintOption.Copies);
 
@@ -454,11 +454,11 @@ namespace evrilix.ListLabel19
 
             OnAutoDefineNewPage(new AutoDefineNewPageEventArgs(false));
 
-            String SortOrder = Core.LlPrintDbGetCurrentTableSortOrder();
+            string sortOrder = Core.LlPrintDbGetCurrentTableSortOrder();
 
-            if (!string.IsNullOrEmpty(SortOrder))
+            if (!string.IsNullOrEmpty(sortOrder))
             {
-                table.ApplySort(SortOrder);
+                table.ApplySort(sortOrder);
             }
 
             try
@@ -549,21 +549,21 @@ namespace evrilix.ListLabel19
             }
 
             Core.LlPrintEnd(0);
-            if (string.IsNullOrEmpty(options1))
+            if (string.IsNullOrEmpty(previewFileName))
             {
-                options1 = Path.ChangeExtension(projectFile, ".ll");
+                previewFileName = Path.ChangeExtension(projectFile, ".ll");
             }
 
             if (!string.IsNullOrEmpty(tempPath))
             {
-                string name = Path.GetFileName(options1);
-                options1 = Path.Combine(tempPath, name);
+                string name = Path.GetFileName(previewFileName);
+                previewFileName = Path.Combine(tempPath, name);
             }
 
             if (preview)
             {
-                Core.LlPreviewDisplay(options1, tempPath, Core.GetActiveWindow());
-                Core.LlPreviewDeleteFiles(options1, tempPath);
+                Core.LlPreviewDisplay(previewFileName, tempPath, Core.GetActiveWindow());
+                Core.LlPreviewDeleteFiles(previewFileName, tempPath);
             }
 
             if (printMode == LlPrintMode.PreviewControl && !this.IncrementalPreview)
@@ -573,22 +573,22 @@ namespace evrilix.ListLabel19
                 {
                     if (this.PreviewControl is PrintPreviewControl ppc)
                     {
-                        ppc.Document = new ListLabelDocument(new PreviewFile(options1, true));
+                        ppc.Document = new ListLabelDocument(new PreviewFile(previewFileName, true));
                     }
 
                     if (this.PreviewControl is PrintPreviewDialog ppd)
                     {
-                        ppd.Document = new ListLabelDocument(new PreviewFile(options1, true));
+                        ppd.Document = new ListLabelDocument(new PreviewFile(previewFileName, true));
                     }
 
                     if (this.PreviewControl is ListLabelDocument lpcd)
                     {
-                        lpcd.PreviewFile = new PreviewFile(options1, true);
+                        lpcd.PreviewFile = new PreviewFile(previewFileName, true);
                     }
 
                     if (this.PreviewControl is ListLabelPreviewControl lpc)
                     {
-                        lpc.FileName = options1;
+                        lpc.FileName = previewFileName;
                     }
                 }
             }
@@ -656,11 +656,11 @@ namespace evrilix.ListLabel19
             DefineSortOrders(table);
             DefineChildTables(dataSource, table);
 
-            using ( var et= table.Rows.GetEnumerator())
+            using ( var rows= table.Rows.GetEnumerator())
             {
-                if (et != null && et.MoveNext())
+                if (rows != null && rows.MoveNext())
                 {
-                    DefineData(dataSource, et.Current, -1);
+                    DefineData(dataSource, rows.Current, -1);
                 }
                 else
                 {
@@ -679,10 +679,10 @@ namespace evrilix.ListLabel19
 
 
             projectType &= ~LlProject.SortBackwards;
-            object newPreview = null;
+            object previousPreview = null;
             if( this.AutoDesignerPreview)
             {
-                newPreview = this.PreviewControl;
+                previousPreview = this.PreviewControl;
                 this.PreviewControl = "LLDesignerPreview";
                 Core.LlSetOption(LlOption.DesignerPreviewParameter, 1);
                 Core.LlSetOption(LlOption.DesignerExportParameter, 1);
@@ -702,7 +702,7 @@ namespace evrilix.ListLabel19
             {
                 if (this.AutoDesignerPreview && this.InplaceDesignerHandle ==IntPtr.Zero)
                 {
-                    this.PreviewControl = newPreview;
+                    this.PreviewControl = previousPreview;
                     this.DesignerPrintJob -= this.AutoDesignerPrintJobHandler;
                 }
             }
@@ -828,7 +828,7 @@ namespace evrilix.ListLabel19
         private LlDialogFrame _dialogFrame = LlDialogFrame.Standard;
         private LlDialogMode _dialogMode = LlDialogMode.Office2003;
         private ListLabelExportOptions _exportOptions = new ListLabelExportOptions();
-        private readonly ProjectParameters _projectParamaters = new ProjectParameters();
+        private readonly ProjectParameters _projectParameters = new ProjectParameters();
         private readonly FileExtensions _fileExtensions = new FileExtensions();
         private ListLabelDesignerWorkspace internalDesignerWorkspace;
 
