@@ -484,9 +484,7 @@ namespace evrilix.ListLabel19
                 int width = Core.LlGetOption(LlOption.Preview_RectWidth);
                 int height = Core.LlGetOption(LlOption.Preview_RectHeight);
 
-                System.Drawing.Rectangle rect = new System.Drawing.Rectangle(left, top, width, height);
-
-                return rect;
+                return new System.Drawing.Rectangle(left, top, width, height);
             }
             set
             {
@@ -946,9 +944,8 @@ namespace evrilix.ListLabel19
             {
                 Core.LlSetOption(LlOption.IncrementalPreview, Convert.ToInt32(value));
 
-                if (PreviewControl != null && PreviewControl is ListLabelPreviewControl)
+                if (PreviewControl is ListLabelPreviewControl preview)
                 {
-                    ListLabelPreviewControl preview = (PreviewControl as ListLabelPreviewControl);
                     if (value)
                         preview.Attach(this, 0);
                     else
@@ -1018,7 +1015,7 @@ namespace evrilix.ListLabel19
 						dw.SetEventArgs(e);
 						// Start printing
 						if (!this.ForceSingleThread)
-							ThreadPool.QueueUserWorkItem(new WaitCallback(dw.Print));
+							ThreadPool.QueueUserWorkItem(dw.Print);
 						else
 							dw.Print(new object());
 

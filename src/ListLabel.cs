@@ -85,12 +85,8 @@ namespace evrilix.ListLabel19
                             else
                             {
                                 var row = childTable.SchemaRow;
-                                var disposable = row as IDisposable;
                                 DefineData(dataSource, row, 1);
-                                if (disposable != null)
-                                {
-                                    disposable.Dispose();
-                                }
+                                (row as IDisposable)?.Dispose();
                             }
                             DefineSortOrders(childTable);
 
@@ -206,12 +202,7 @@ namespace evrilix.ListLabel19
                                 }
 
                                 DefineData(dataSource, other, parentPrefix, level, recursionLevel + 1);
-
-                                var disposable = other as IDisposable;
-                                if (disposable != null)
-                                {
-                                    disposable.Dispose();
-                                }
+                                (other as IDisposable)?.Dispose();
                             }
 
                             Core.VisitedRelations.Remove(relation);
@@ -265,7 +256,7 @@ namespace evrilix.ListLabel19
                         projectFile = $"{projectFile}.{FileExtensions.GetFileExtension(LlProject.Card, LlFileType.Project)}";
                         break;
                     default:
-                        throw new LL_No_Project_Exception($"Unknown project type to get extension ({projectType.ToString()})!");
+                        throw new LL_No_Project_Exception($"Unknown project type to get extension ({projectType})!");
                 }
             }
             var fileNamePendingPrint = projectFile;
@@ -367,12 +358,8 @@ namespace evrilix.ListLabel19
                 else
                 {
                     var row = table.SchemaRow;
-                    var disposable = row as IDisposable;
                     DefineData(dataSource, row, -1);
-                    if (disposable != null)
-                    {
-                        disposable.Dispose();
-                    }
+                    (row as IDisposable)?.Dispose();
                 }
             }
 
@@ -393,10 +380,10 @@ namespace evrilix.ListLabel19
 
             string fixedExportFormat = null;
             bool suppressDialog = false;
-            if ((this.Core.Options is DesignerPrintJobOptions))
+            if (this.Core.Options is DesignerPrintJobOptions designerOptions)
             {
-                fixedExportFormat = (this.Core.Options as DesignerPrintJobOptions).FixedExportFormat;
-                suppressDialog = (this.Core.Options as DesignerPrintJobOptions).SuppressDialog;
+                fixedExportFormat = designerOptions.FixedExportFormat;
+                suppressDialog = designerOptions.SuppressDialog;
             }
 
             if (!string.IsNullOrEmpty(fixedExportFormat))
@@ -478,7 +465,7 @@ namespace evrilix.ListLabel19
 
                             if (table.SupportsCount) // if current position is known (number of elements) ...
                             {
-                                int recordPercent = Convert.ToInt32(((double)recordIndex / (double)recordCount) * 100);
+                                int recordPercent = Convert.ToInt32(((double)recordIndex / recordCount) * 100);
 
                                 // User might define callback to know
                                 // where we are right now in processing loop
@@ -666,12 +653,8 @@ namespace evrilix.ListLabel19
                 {
 
                     var row = table.SchemaRow;
-                    var disposable = row as IDisposable;
                     DefineData(dataSource, row, -1);
-                    if (disposable != null)
-                    {
-                        disposable.Dispose();
-                    }
+                    (row as IDisposable)?.Dispose();
                 }
             }
 
