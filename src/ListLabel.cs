@@ -400,7 +400,7 @@ namespace evrilix.ListLabel19
                     if (printMode != LlPrintMode.PreviewControl)
                     {
 
-                        preview = Core.LlPrintGetOption(LlPrintOption.Dialog_Destination) == 2;
+                        preview = Core.LlPrintGetOption(LlPrintOption.Dialog_Destination) == (int)LlDestination.Preview;
                     }
                 }
             }
