@@ -543,8 +543,7 @@ namespace evrilix.ListLabel19
 
             if (!string.IsNullOrEmpty(tempPath))
             {
-                string name = Path.GetFileName(previewFileName);
-                previewFileName = Path.Combine(tempPath, name);
+                previewFileName = Path.Combine(tempPath, Path.GetFileName(previewFileName));
             }
 
             if (preview)
